@@ -108,6 +108,7 @@ public class TelviniaTest : MonoBehaviour {
 
 	void FixedUpdate () {
 
+		if (outsideControls.restartBike) Restart();		// the L key restarts the bike while it is held
 		//Engine
 
 		EngineRPM = (coll_rearWheel.rpm) * GearRatio[CurrentGear];
