@@ -84,7 +84,8 @@ public static class Program
             case "opponent":
                 // Plays the opponent's device: its position as three 4-byte floats, as the game sends it.
                 byte[] data = w.Skip(1).Take(3).SelectMany(v => BitConverter.GetBytes(Number(v))).ToArray();
-                PlayGamesPlatform.Instance.RealTime.Listener.OnRealTimeMessageReceived(false, "opponent", data);
+                (PlayGamesPlatform.Instance.RealTime.Listener ?? throw new ArgumentException("no room yet: click quickMatch"))
+                    .OnRealTimeMessageReceived(false, "opponent", data);
                 return true;
             case "axis":
                 Input.SetAxis(w[1], Number(w[2]));

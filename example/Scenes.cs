@@ -520,13 +520,16 @@ public static class Scenes
         drink.Tutorial7 = step[8].transform;
         tutorial9 ride = step[11].AddComponent<tutorial9>();
         (ride.Kapanacaklar, ride.KapanacakResimler) = Hints(step[11]);
+        Hints(step[6]);
 
         // The triggers along the track.
         foreach ((string name, int from, int to, float z) in new[] { ("Tetik1", 6, 7, 100f), ("Tetik2", 11, 13, 250f) })
         {
             Tutorial5Trigger trigger = Add<Tutorial5Trigger>(name, level.root);
             trigger.transform.position = new Vector3(0, 0.5f, z);
-            (trigger.Kapanacaklar, trigger.KapanacakResimler) = Hints(step[from]);
+            // Shares the hint and image of the step it ends.
+            trigger.Kapanacaklar = new[] { step[from].transform.GetChild(0) };
+            trigger.KapanacakResimler = new[] { step[from].transform.GetChild(1) };
             trigger.Tutorial5 = step[from].transform;
             trigger.Tutorial6 = step[to].transform;
             trigger.Rest = trigger.Telvinia = level.pause;
