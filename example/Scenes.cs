@@ -484,7 +484,8 @@ public static class Scenes
     /// Scene 23: a level with the tutorial steps under the canvas's "Tutorial" object, Tutorial1 to 15:
     /// 1 intro, 2 gas, 3 brake, 4 stamina, 5 intro, 6 ride to Tetik1, 7 drink, 8 ride to the slow-motion
     /// zone, 9 slow motion in it, 10 intro, 11 ride to Tetik2 (the last), 13 the bonus panel, 15 intro,
-    /// 14 ride to the finish. The countdown waits until the bonus panel closes.
+    /// 14 ride to the finish (beside "Tutorial", which tutorail15 hides when it shows 14). The countdown
+    /// waits until the bonus panel closes.
     /// </summary>
     static void Tutorial()
     {
@@ -493,7 +494,7 @@ public static class Scenes
         Transform steps = Obj("Tutorial", level.canvas).transform;
         GameObject[] step = new GameObject[16];
         foreach (int i in new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 13, 14, 15 })
-            step[i] = Obj("Tutorial" + i, steps, i == 1);
+            step[i] = Obj("Tutorial" + i, i == 14 ? level.canvas : steps, i == 1);
         foreach ((int from, int to) in new[] { (1, 2), (5, 6), (10, 11), (15, 14) })
             step[from].AddComponent<step0>().stepTwo = step[to];
         foreach ((int i, int check) in new[] { (5, 4), (6, 5), (7, 6), (8, 7), (10, 9), (11, 10) })

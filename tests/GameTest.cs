@@ -14,6 +14,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Host.Reset();
+        AppodealAds.Unity.Api.Appodeal.Shown.Clear();
         Scenes.Register();
     }
 
