@@ -125,8 +125,12 @@ public static class Program
             if (scene != before.scene)
                 Console.WriteLine("  scene: " + scene + " " + Application.loadedLevelName);
             foreach (string key in prefs.Keys.Union(before.prefs.Keys).OrderBy(k => k))
-                if (!prefs.TryGetValue(key, out int now) | !before.prefs.TryGetValue(key, out int was) || now != was)
-                    Console.WriteLine("  saved " + key + ": " + (before.prefs.ContainsKey(key) ? was.ToString() : "-") + " -> " + (prefs.ContainsKey(key) ? now.ToString() : "-"));
+            {
+                string was = before.prefs.TryGetValue(key, out int a) ? a.ToString() : "-";
+                string now = prefs.TryGetValue(key, out int b) ? b.ToString() : "-";
+                if (was != now)
+                    Console.WriteLine("  saved " + key + ": " + was + " -> " + now);
+            }
             // Repeated messages are collapsed, as Unity's console does.
             foreach (IGrouping<string, string> g in UnityEngine.Debug.logged.Skip(before.logs).GroupBy(m => m))
                 Console.WriteLine("  log: " + g.Key + (g.Count() > 1 ? " (x" + g.Count() + ")" : ""));

@@ -78,6 +78,9 @@ public class RidingTests : GameTest
         Assert.Equal(36, Bike.bikeSpeed, 3);
         Assert.Equal(1500, body.addedTorque.x, 3);
         Assert.True(Get<sesControl>("Bisiklet").zincirSesi.isPlaying);
+        Input.PressButton("Reset");
+        Host.Frames(2);
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Theory]

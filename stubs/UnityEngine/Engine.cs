@@ -13,18 +13,15 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; } = Host.step;
-        public static float time => (float)Host.time;
     }
 
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-        public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) => ints.TryGetValue(key, out int v) ? v : defaultValue;
+        public static int GetInt(string key) => ints.TryGetValue(key, out int v) ? v : 0;
         public static void SetInt(string key, int value) => ints[key] = value;
         public static void DeleteAll() => ints.Clear();
-        public static bool HasKey(string key) => ints.ContainsKey(key);
 
         /// <summary>For the host: every saved value.</summary>
         public static Dictionary<string, int> Snapshot() => new Dictionary<string, int>(ints);

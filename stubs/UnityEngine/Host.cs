@@ -250,7 +250,7 @@ namespace UnityEngine
                 Forget(go.transform.GetChild(i).gameObject);
         }
 
-        internal static T Clone<T>(T original, (Vector3 position, Quaternion rotation)? pose) where T : Object
+        internal static T Clone<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component).gameObject;
             bool wasBuilding = building;
@@ -258,11 +258,8 @@ namespace UnityEngine
             GameObject copy = CloneTree(source, null);
             building = wasBuilding;
             copy.name = source.name + "(Clone)";
-            if (pose is var (position, rotation))
-            {
-                copy.transform.position = position;
-                copy.transform.rotation = rotation;
-            }
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
             ActiveChanged(copy);
             return original is GameObject ? copy as T : copy.components[source.components.IndexOf(original as Component)] as T;
         }

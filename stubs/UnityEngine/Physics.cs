@@ -80,7 +80,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
         public Collider collider;
         public Transform transform => collider?.transform;
     }
@@ -115,7 +114,7 @@ namespace UnityEngine
                 if (!miss && near >= 0 && near <= far && near <= maxDistance && near < best)
                 {
                     best = near;
-                    hitInfo = new RaycastHit { point = origin + d * near, distance = near, collider = box };
+                    hitInfo = new RaycastHit { point = origin + d * near, collider = box };
                 }
             }
             return best != float.MaxValue;
