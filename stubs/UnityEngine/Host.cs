@@ -45,7 +45,7 @@ namespace UnityEngine
             building = true;
             try { scenes[index].build(); }
             finally { building = false; }
-            foreach (GameObject go in objects.ToList())
+            foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList())
                 Sync(go);
         }
 
@@ -72,8 +72,6 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = step * Time.timeScale;
             time += Time.deltaTime;
-            foreach (GameObject go in objects.ToList())
-                Sync(go);
             List<MonoBehaviour> list = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour b in list)
                 if (Live(b) && !b.started)
