@@ -41,6 +41,13 @@ public class CokOyuncuBaglanti : MonoBehaviour, RealTimeMultiplayerListener {
         }
     }
 
+    // The race has no use for the room's progress or its comings and goings.
+    public void OnRoomSetupProgress(float percent) { }
+    public void OnLeftRoom() { }
+    public void OnParticipantLeft(Participant participant) { }
+    public void OnPeersConnected(string[] participantIds) { }
+    public void OnPeersDisconnected(string[] participantIds) { }
+
     /// <summary>A message is the opponent's position: x, y and z as 4-byte floats.</summary>
     public void OnRealTimeMessageReceived(bool isReliable, string senderId, byte[] data)
     {

@@ -25,9 +25,14 @@ public class Purchaser : MonoBehaviour, IStoreListener {
         controller.InitiatePurchase(ReklamKaldir);
     }
 
-    public void OnInitialized(IStoreController controller)
+    public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
     {
         this.controller = controller;
+    }
+
+    public void OnInitializeFailed(InitializationFailureReason error)
+    {
+        Debug.Log("Purchaser: the store failed to start: " + error);
     }
 
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)

@@ -15,9 +15,17 @@ namespace GooglePlayGames
 
 namespace GooglePlayGames.BasicApi.Multiplayer
 {
+    /// <summary>A player in the room; the game reads nothing of it.</summary>
+    public class Participant { }
+
     public interface RealTimeMultiplayerListener
     {
+        void OnRoomSetupProgress(float percent);
         void OnRoomConnected(bool success);
+        void OnLeftRoom();
+        void OnParticipantLeft(Participant participant);
+        void OnPeersConnected(string[] participantIds);
+        void OnPeersDisconnected(string[] participantIds);
         void OnRealTimeMessageReceived(bool isReliable, string senderId, byte[] data);
     }
 

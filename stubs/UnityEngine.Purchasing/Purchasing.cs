@@ -11,6 +11,9 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseFailureReason { PaymentDeclined, ProductUnavailable }
 
+    /// <summary>Why the store could not start; this stand-in always starts, so none is ever given.</summary>
+    public enum InitializationFailureReason { }
+
     public class ProductDefinition
     {
         public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
@@ -35,9 +38,13 @@ namespace UnityEngine.Purchasing
         void InitiatePurchase(string productId);
     }
 
+    /// <summary>The store's platform extensions; the game uses none.</summary>
+    public interface IExtensionProvider { }
+
     public interface IStoreListener
     {
-        void OnInitialized(IStoreController controller);
+        void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+        void OnInitializeFailed(InitializationFailureReason error);
         PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
         void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
     }
@@ -62,9 +69,12 @@ namespace UnityEngine.Purchasing
     public static class UnityPurchasing
     {
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
-            => listener.OnInitialized(new Store(listener, builder.products));
+        {
+            Store store = new Store(listener, builder.products);
+            listener.OnInitialized(store, store);
+        }
 
-        class Store : IStoreController
+        class Store : IStoreController, IExtensionProvider
         {
             readonly IStoreListener listener;
             readonly List<ProductDefinition> products;
