@@ -12,7 +12,11 @@ public class Lang {
 
     public Lang(string path, string language, bool web)
     {
-        string xml = web ? path : path == string.Empty ? Resources.Load<TextAsset>("lang").text : System.IO.File.ReadAllText(path);
+        string xml = path;
+        if (!web)
+        {
+            xml = path == string.Empty ? Resources.Load<TextAsset>("lang").text : System.IO.File.ReadAllText(path);
+        }
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(xml);
         XmlElement lang = doc.DocumentElement[language];

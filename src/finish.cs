@@ -62,8 +62,8 @@ public class finish : MonoBehaviour {
 			if(Application.loadedLevel!=23)
 			StartCoroutine(wait());
 			once=false;
-			// Whole seconds times 1000, e.g. 75.456 reports 75000.
-			Social.ReportScore(((long)CarpmaAliglaayci.parent.GetChild(18).GetComponent<keyboardControls>().Timer)*1000, ScoreTablo, (bool success) => {
+			// The time in milliseconds, e.g. 75.456 reports 75456.
+			Social.ReportScore((long)(CarpmaAliglaayci.parent.GetChild(18).GetComponent<keyboardControls>().Timer*1000), ScoreTablo, (bool success) => {
 				if(success){
 				}
 			});

@@ -245,7 +245,7 @@ public class RidingTests : GameTest
         Assert.False(Kc.Baslaaa);
         Assert.False(Obj("CarpmaAliglaayci").activeSelf);
         Assert.True(Obj("BitisPanel").activeSelf);
-        Assert.Contains("Social.ReportScore 59000 to Level1", Debug.logged);
+        Assert.Contains("Social.ReportScore 59500 to Level1", Debug.logged);
         Seconds(1);
         Trigger("Finish");
         Seconds(1);
@@ -265,7 +265,7 @@ public class RidingTests : GameTest
         Trigger("Finish");
         Assert.Equal("300", Get<Text>("Dollar").text);
         Assert.Equal("01:30:75", Get<Text>("BitisZaman").text);
-        Assert.Contains("Social.ReportScore 90000 to Level1", Debug.logged);
+        Assert.Contains("Social.ReportScore 90750 to Level1", Debug.logged);
     }
 
     [Fact]
