@@ -15,7 +15,8 @@ using UnityEngine.UI;
 public static class Program
 {
     const string Help = "commands: click NAME | call NAME METHOD | key KEYCODE down|up | trigger NAME | leave NAME | "
-        + "frames N | load N | prefs | show | opponent X Y Z | axis NAME VALUE | tilt X | quit";
+        + "trigger2d NAME BY | frames N | load N | prefs | show | inspect NAME | opponent X Y Z | axis NAME VALUE | "
+        + "tilt X | mouse down|up | button NAME | quit";
 
     public static void Main()
     {
@@ -56,7 +57,9 @@ public static class Program
                 MonoBehaviour target = Named(w[1], false).GetComponents<MonoBehaviour>()
                     .FirstOrDefault(c => c.GetType().GetMethod(w[2], Type.EmptyTypes) != null)
                     ?? throw new ArgumentException(w[1] + " has no " + w[2]);
-                target.GetType().GetMethod(w[2], Type.EmptyTypes).Invoke(target, null);
+                object result = target.GetType().GetMethod(w[2], Type.EmptyTypes).Invoke(target, null);
+                if (result != null)
+                    Console.WriteLine("  returns: " + result);
                 return true;
             case "key":
                 Input.SetKey(Enum.Parse<KeyCode>(w[1]), w[2] == "down");
@@ -66,6 +69,10 @@ public static class Program
                 return true;
             case "leave":
                 Named(w[1], true).SendMessage("OnTriggerExit");
+                return true;
+            case "trigger2d":
+                Named(w[1], true).SendMessage("OnTriggerEnter2D", Named(w[2], true).GetComponent<Collider2D>()
+                    ?? throw new ArgumentException(w[2] + " has no Collider2D"));
                 return true;
             case "frames":
                 Host.Frames(int.Parse(w[1]));
@@ -81,6 +88,9 @@ public static class Program
                 foreach ((string name, string text) in State.Texts())
                     Console.WriteLine("  " + name + ": " + text);
                 return true;
+            case "inspect":
+                Inspect(Named(string.Join(" ", w.Skip(1)), false));
+                return true;
             case "opponent":
                 // Plays the opponent's device: its position as three 4-byte floats, as the game sends it.
                 byte[] data = w.Skip(1).Take(3).SelectMany(v => BitConverter.GetBytes(Number(v))).ToArray();
@@ -88,10 +98,16 @@ public static class Program
                     .OnRealTimeMessageReceived(false, "opponent", data);
                 return true;
             case "axis":
-                Input.SetAxis(w[1], Number(w[2]));
+                Input.SetAxis(string.Join(" ", w.Skip(1).SkipLast(1)), Number(w[^1]));
                 return true;
             case "tilt":
                 Input.acceleration = new Vector3(Number(w[1]), 0, 0);
+                return true;
+            case "mouse":
+                Input.SetMouseButton(0, w[1] == "down");
+                return true;
+            case "button":
+                Input.PressButton(w[1]);
                 return true;
             case "quit":
                 Application.Quit();
@@ -105,6 +121,26 @@ public static class Program
     /// <summary>Clicks and triggers reach active objects only; a UI button's handler is called on any.</summary>
     static GameObject Named(string name, bool activeOnly)
         => Host.Find(name, activeOnly) ?? throw new ArgumentException("no " + (activeOnly ? "active " : "") + "object " + name);
+
+    /// <summary>
+    /// What Unity's Inspector shows of an object: its place and turn, and each component's public
+    /// numbers, flags, strings and vectors.
+    /// </summary>
+    static void Inspect(GameObject o)
+    {
+        Console.WriteLine("  position " + o.transform.position + " rotation " + o.transform.eulerAngles);
+        foreach (Component c in o.GetComponents<Component>().Where(c => !(c is Transform)))
+        {
+            IEnumerable<string> values = c.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance)
+                .Where(m => m.DeclaringType != typeof(Component) && m.DeclaringType != typeof(UnityEngine.Object))
+                .Select<MemberInfo, (string name, Type type, object value)>(m => m is FieldInfo f ? (m.Name, f.FieldType, f.GetValue(c))
+                    : m is PropertyInfo p && p.GetIndexParameters().Length == 0 ? (m.Name, p.PropertyType, p.GetValue(c))
+                    : (m.Name, null, null))
+                .Where(v => v.type != null && (v.type.IsPrimitive || v.type == typeof(string) || v.type == typeof(Vector3)))
+                .Select(v => v.name + " " + v.value);
+            Console.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", values));
+        }
+    }
 
     /// <summary>What the player can see and what the game saved, to print what a command changed.</summary>
     class State

@@ -279,6 +279,9 @@ public static class Scenes
         Add<CW_Demo_ClassicRunner_ChunkController>("Yol", root).lastChunk = Point("SonParca", 0, 0, 500, root);
         Add<CW_Demo_Camera_Pan>("KameraPan", root);
         Add<CW_Demo_2D_Restarter>("Restarter", root);
+        // The 2D runner's player, which the restarter reloads the scene for, and a crate that it lets pass.
+        Add<Collider2D>("Oyuncu2D", root).tag = "Player";
+        Add<Collider2D>("Kutu2D", root);
         while (root.childCount < 18)
             Obj("Dekor" + root.childCount, root);
         GameObject scenario = Obj("gameScenario", root);

@@ -305,12 +305,10 @@ public class RidingTests : GameTest
         Host.Frames(5);
         Assert.False(e.İleri);
         Assert.Equal(new Vector3(0, 0, 500), CW_Demo_ClassicRunner_ChunkController.get.GetLastChunkPosition());
-        var p = new GameObject("p").AddComponent<Collider2D>();
-        Obj("Restarter").SendMessage("OnTriggerEnter2D", p);
+        Obj("Restarter").SendMessage("OnTriggerEnter2D", Get<Collider2D>("Kutu2D"));
         Host.Frames(1);
         Assert.True(b);
-        p.tag = "Player";
-        Obj("Restarter").SendMessage("OnTriggerEnter2D", p);
+        Obj("Restarter").SendMessage("OnTriggerEnter2D", Get<Collider2D>("Oyuncu2D"));
         Host.Frames(1);
         Assert.False(b);
     }
