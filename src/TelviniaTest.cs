@@ -150,6 +150,7 @@ public class TelviniaTest : MonoBehaviour {
 		if ((!crashed&& outsideControls.Vertical > 0) && !isReverseOn ) {
 			ResFren = false;
 			coll_frontWheel.brakeTorque = 0;
+			coll_rearWheel.brakeTorque = 0;
 			coll_rearWheel.motorTorque = EngineTorque * outsideControls.Vertical ;
 						CoM.localPosition = new Vector3(CoM.localPosition.x, CoM.localPosition.y, tmpMassShift);
 			CoM.localPosition = new Vector3(CoM.localPosition.x, normalCoM, CoM.localPosition.z);
@@ -299,9 +300,9 @@ public class TelviniaTest : MonoBehaviour {
 		Quaternion rotation;
 		collider.GetWorldPose(out position, out rotation);
 		visualWheel.localEulerAngles = new Vector3(visualWheel.localEulerAngles.x, collider.steerAngle - visualWheel.localEulerAngles.z, visualWheel.localEulerAngles.z);
-		// In FixedUpdate deltaTime is the fixed step. At 0.02 s, 400 rpm turns the mesh 100
-		// degrees per call.
-		visualWheel.Rotate(collider.rpm / (Time.deltaTime * 200), 0, 0);	//And roll with rpm
+		// In FixedUpdate deltaTime is the fixed step. At 0.02 s, 400 rpm turns the mesh 48
+		// degrees per call (rpm times 6 is degrees per second).
+		visualWheel.Rotate(collider.rpm * 6f * Time.deltaTime, 0, 0);	//And roll with rpm
 
 	}
 

@@ -21,7 +21,7 @@ public class bike : MonoBehaviour
         sttart = Mesh.transform.localEulerAngles;
         // Raises the spin cap on both wheels so that pedal torque can keep turning them faster.
         ArkaTeker.GetComponent<Rigidbody>().maxAngularVelocity = 100;
-        OnTeker.GetComponent<Rigidbody>().maxAngularVelocity = 100;
+        OnTeker1.GetComponent<Rigidbody>().maxAngularVelocity = 100;
     }
     private void FixedUpdate()
     {
@@ -41,6 +41,7 @@ public class bike : MonoBehaviour
         if (Mesh.GetComponent<Rigidbody>().velocity.magnitude * 3.06f > 25)
         {
             jointdeger = Mathf.MoveTowards(jointdeger, 3, 15 * Time.deltaTime);
+            sjl.limit = jointdeger;
             this.OnTeker.GetComponent<ConfigurableJoint>().angularZLimit = sjl;
             this.direksiyon.GetComponent<ConfigurableJoint>().angularZLimit = sjl;
         }

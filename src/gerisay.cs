@@ -11,7 +11,7 @@ public class gerisay : MonoBehaviour {
 	void Start () {
 		// Resets "check" on every scene start.
 		PlayerPrefs.SetInt("check",0);
-		if(Basla){
+		if(Basla && Application.loadedLevel!=22){
             Reklam.InsterstitialGoster();
 			StartCoroutine(wait());}
 	}

@@ -88,7 +88,7 @@ public class sesControl : MonoBehaviour {
             }
             // At 60 km/h the wind pitch is 1, higher above that.
             rüzgarSesi.pitch = bikeSpeed / 60;
-            rüzgarSesi.volume = Mathf.Lerp(rüzgarSesi2.volume, 1.1f  * bikeSpeed / 15, Time.deltaTime * 2);
+            rüzgarSesi.volume = Mathf.Lerp(rüzgarSesi.volume, 1.1f  * bikeSpeed / 15, Time.deltaTime * 2);
             // Eases toward speed/120, so 60 km/h aims for 0.5.
             rüzgarSesi2.volume = Mathf.Lerp(rüzgarSesi2.volume, 1*bikeSpeed / 120, Time.deltaTime * 2);
         }

@@ -55,6 +55,11 @@ public class RidingTests : GameTest
         Assert.Equal(0, g.a); // one tick a second: a single chain
         Assert.True(g.Basladi);
         Assert.Empty(Appodeal.Shown);
+        var loaded = new GameObject("Sayac").AddComponent<gerisay>(); // Basla left true at load
+        loaded.gameObject.AddComponent<AudioSource>();
+        loaded.te = g.te;
+        Seconds(2.5f);
+        Assert.Equal(3, loaded.a); // LateUpdate alone starts it on level 22
         Kc.Pausee();
         Assert.True(Obj("PausePanel").activeSelf);
         Assert.Equal(1, Time.timeScale);
@@ -123,6 +128,9 @@ public class RidingTests : GameTest
         Input.SetKey(KeyCode.Space, true);
         Host.Frames(1);
         Assert.Equal((0f, 1200f), (r.motorTorque, r.brakeTorque));
+        Input.SetKey(KeyCode.Space, false);
+        Host.Frames(1);
+        Assert.Equal((200f, 0f), (r.motorTorque, r.brakeTorque)); // throttle releases the rear brake
     }
 
     [Fact]
@@ -281,6 +289,7 @@ public class RidingTests : GameTest
         Assert.Equal(1000, Get<Rigidbody>("JointArkaTeker").addedTorque.y, 0);
         Assert.True(Get<ConfigurableJoint>("JointDireksiyon").targetRotation.z > 0);
         Assert.Equal(15, Get<bike>("JointBike").jointdeger, 2); // eases 30 → 3 at 15/s
+        Assert.Equal(100, Get<Rigidbody>("JointOnTeker1").maxAngularVelocity); // the driven front wheel
         Assert.Equal(-30, Get<WheelCollider>("AxisOnTeker").steerAngle);
         Assert.Equal(50, Get<WheelCollider>("AxisArkaTeker").motorTorque);
     }
