@@ -3,7 +3,7 @@ using Xunit;
 public class LibraryTests
 {
     [Fact]
-    public void J30_ItemCollection()
+    public void ItemCollection()
     {
         Assert.Equal(3, ItemContainer.Load("items").items.Count);
     }

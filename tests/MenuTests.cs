@@ -11,7 +11,7 @@ public class MenuTests : GameTest
     static levelSon Picker => Get<levelSon>("LevelKilit");
 
     [Fact]
-    public void J01_MenuCamera()
+    public void MenuCamera()
     {
         Load(0);
         CameraMenu m = Get<CameraMenu>("Main Camera");
@@ -28,7 +28,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J02_LevelPickerArrows()
+    public void LevelPickerArrows()
     {
         Load(0);
         PlayerPrefs.SetInt("Level3", 1);
@@ -48,7 +48,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J03_BuyLevel()
+    public void BuyLevel()
     {
         Load(0);
         PlayerPrefs.SetInt("money", 800);
@@ -65,7 +65,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J04_StartLevel()
+    public void StartLevel()
     {
         Load(0);
         Click("LevelSag");
@@ -79,7 +79,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J05_UiLevelPicker()
+    public void UiLevelPicker()
     {
         Load(0);
         Picker.Sag();
@@ -101,7 +101,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J06_RiderShop()
+    public void RiderShop()
     {
         Load(0);
         PlayerPrefs.SetInt("money", 5000);
@@ -117,7 +117,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J07_BikeColour()
+    public void BikeColour()
     {
         Load(0);
         Material paint = Get<PisikletSec>("RenkSag").mat;
@@ -141,7 +141,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J08_Sound()
+    public void Sound()
     {
         Load(0);
         Click("soundoff");
@@ -158,7 +158,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J09_Music()
+    public void Music()
     {
         Load(0);
         Click("musicOff");
@@ -172,7 +172,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J10_Quality()
+    public void Quality()
     {
         Load(0);
         Assert.Equal(20, Get<Terrain>("Terrain").detailObjectDistance);
@@ -186,7 +186,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J11_SteeringSensitivity()
+    public void SteeringSensitivity()
     {
         Load(0);
         foreach (var (name, sens) in new[] { ("sens1", 1), ("sensitivity", 0), ("sens2", 2) })
@@ -201,7 +201,7 @@ public class MenuTests : GameTest
     }
 
     [Theory, InlineData("button", 0, true, false), InlineData("accelo", 1, false, false), InlineData("joy", 2, false, true)]
-    public void J12_ControlType(string handler, int kontrol, bool buttons, bool joystick)
+    public void ControlType(string handler, int kontrol, bool buttons, bool joystick)
     {
         Load(0);
         Obj("Kontrol").SendMessage(handler);
@@ -214,7 +214,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J13_Language()
+    public void Language()
     {
         Load(0);
         Click("TestGUI");
@@ -229,7 +229,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J14_Reset()
+    public void Reset()
     {
         Load(0);
         PlayerPrefs.SetInt("money", 500);
@@ -244,7 +244,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J15_Exit()
+    public void Exit()
     {
         Load(0);
         Click("exitt");
@@ -253,7 +253,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J16_MoneyLabels()
+    public void MoneyLabels()
     {
         PlayerPrefs.SetInt("money", 1234);
         PlayerPrefs.SetInt("icecek", 3);
@@ -268,7 +268,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J20_MenuTutorial()
+    public void MenuTutorial()
     {
         PlayerPrefs.SetInt("Tutorial", 2);
         Load(0);

@@ -10,7 +10,7 @@ public class RidingTests : GameTest
     static TelviniaTest Bike => Get<TelviniaTest>("Bisiklet");
 
     [Fact]
-    public void J21_Countdown()
+    public void Countdown()
     {
         PlayerPrefs.SetInt("Tutorial", 2);
         Load(1);
@@ -69,7 +69,7 @@ public class RidingTests : GameTest
     }
 
     [Fact]
-    public void J22_Ride()
+    public void Ride()
     {
         Load(1);
         var body = Get<Rigidbody>("Bisiklet");
@@ -134,7 +134,7 @@ public class RidingTests : GameTest
     }
 
     [Fact]
-    public void J23_StaminaAndDrink()
+    public void StaminaAndDrink()
     {
         PlayerPrefs.SetInt("icecek", 2);
         Load(1);
@@ -164,7 +164,7 @@ public class RidingTests : GameTest
     }
 
     [Fact]
-    public void J24_CrashAndContinue()
+    public void CrashAndContinue()
     {
         Load(1);
         Trigger("Checkpoint1");
@@ -211,7 +211,7 @@ public class RidingTests : GameTest
     }
 
     [Fact]
-    public void J25_Pause()
+    public void Pause()
     {
         Load(1);
         Seconds(6);
@@ -243,7 +243,7 @@ public class RidingTests : GameTest
     }
 
     [Fact]
-    public void J26_Finish()
+    public void Finish()
     {
         Load(1);
         Kc.Timer = 59.5f;
@@ -277,7 +277,7 @@ public class RidingTests : GameTest
     }
 
     [Fact]
-    public void J28_OtherBikes()
+    public void OtherBikes()
     {
         Load(1);
         Input.SetKey(KeyCode.W, true);
@@ -295,7 +295,7 @@ public class RidingTests : GameTest
     }
 
     [Fact]
-    public void J29_SceneryAndHelpers()
+    public void SceneryAndHelpers()
     {
         Load(1);
         Transform b = Bike.transform;

@@ -22,7 +22,7 @@ public class ServicesTests : GameTest
         BitConverter.GetBytes(x).Concat(BitConverter.GetBytes(y)).Concat(BitConverter.GetBytes(z)).ToArray());
 
     [Fact]
-    public void J17_RemoveAds()
+    public void RemoveAds()
     {
         Load(0);
         Click("noAds");
@@ -50,7 +50,7 @@ public class ServicesTests : GameTest
     }
 
     [Fact]
-    public void J18_RewardedVideos()
+    public void RewardedVideos()
     {
         Load(0);
         foreach (var (b, m, i, s) in new[] { ("Video250", 250, 0, 0), ("VideoIcecek", 250, 3, 0), ("VideoSlow", 250, 3, 3) })
@@ -102,7 +102,7 @@ public class ServicesTests : GameTest
     }
 
     [Fact]
-    public void J19_Multiplayer()
+    public void Multiplayer()
     {
         Load(0);
         var room = Get<CokOyuncuBaglanti>("CokOyuncu");

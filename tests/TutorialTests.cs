@@ -17,7 +17,7 @@ public class TutorialTests : GameTest
     static void Exit() => Obj("YavasBolge").SendMessage("OnTriggerExit");
 
     [Fact]
-    public void J27_RidingTutorial()
+    public void RidingTutorial()
     {
         Load(23);
         Host.Frames(145);
