@@ -18,11 +18,11 @@ public class telviniaBike : MonoBehaviour
 
 	public WheelCollider RearWheelCollider;
 
-	private Rigidbody m_rigitbody;
+	private Rigidbody m_rigidbody;
 
-	private float RotationValue1;
+	private float frontWheelSpin;
 
-	private float RotationValue2;
+	private float rearWheelSpin;
 
 	public GameObject chassis;
 
@@ -38,12 +38,12 @@ public class telviniaBike : MonoBehaviour
 
 	private float acceleration;
 
-	private float finalAngel;
+	private float finalAngle;
 
 	private void Start()
 	{
-		m_rigitbody = base.transform.GetComponent<Rigidbody>();
-		m_rigitbody.centerOfMass = centerOfMass.localPosition;
+		m_rigidbody = transform.GetComponent<Rigidbody>();
+		m_rigidbody.centerOfMass = centerOfMass.localPosition;
 	}
 
 	private void FixedUpdate()
@@ -51,27 +51,27 @@ public class telviniaBike : MonoBehaviour
 		steer = Input.GetAxis("Horizontal");
 		acceleration = Input.GetAxis("Vertical");
 		// The Horizontal axis runs from -1 to 1, so the steer angle stays within ±30 degrees.
-		finalAngel = steer * 30f;
-		FrontWheelCollider.steerAngle = finalAngel;
+		finalAngle = steer * 30f;
+		FrontWheelCollider.steerAngle = finalAngle;
 		// The -90 offset means the handlebar mesh sits at a local yaw of -90 when the steering is
 		// centred.
-		gidon.localEulerAngles = new Vector3(gidon.localEulerAngles.x, finalAngel - 90f, gidon.localEulerAngles.z);
+		gidon.localEulerAngles = new Vector3(gidon.localEulerAngles.x, finalAngle - 90f, gidon.localEulerAngles.z);
 		FrontWheelCollider.motorTorque = maxTorque * acceleration;
 		RearWheelCollider.motorTorque = maxTorque * acceleration;
 	}
 
 	private void UpdateMeshes()
 	{
-		Quaternion rotation = default(Quaternion);
-		Vector3 position = default(Vector3);
-		Quaternion rotation2 = default(Quaternion);
-		Vector3 position2 = default(Vector3);
-		RearWheelCollider.GetWorldPose(out position2, out rotation2);
-		FrontWheelCollider.GetWorldPose(out position, out rotation);
-		FrontWheelTransform.position = position;
-		FrontWheelTransform.rotation = rotation;
-		RearWheelTransform.position = position2;
-		RearWheelTransform.rotation = rotation2;
+		Quaternion frontRotation;
+		Vector3 frontPosition;
+		Quaternion rearRotation;
+		Vector3 rearPosition;
+		RearWheelCollider.GetWorldPose(out rearPosition, out rearRotation);
+		FrontWheelCollider.GetWorldPose(out frontPosition, out frontRotation);
+		FrontWheelTransform.position = frontPosition;
+		FrontWheelTransform.rotation = frontRotation;
+		RearWheelTransform.position = rearPosition;
+		RearWheelTransform.rotation = rearRotation;
 	}
 
 	private void Update()
@@ -85,64 +85,52 @@ public class telviniaBike : MonoBehaviour
 
 	private void WheelAlign()
 	{
-		RaycastHit hitInfo = default(RaycastHit);
-		WheelHit hit = default(WheelHit);
-		float num = 0f;
-		float num2 = 0f;
-		Vector3 vector = FrontWheelCollider.transform.TransformPoint(FrontWheelCollider.center);
+		RaycastHit hitInfo;
+		WheelHit hit;
+		float frontTravel = 0f;
+		float rearTravel = 0f;
+		Vector3 frontCenter = FrontWheelCollider.transform.TransformPoint(FrontWheelCollider.center);
 		FrontWheelCollider.GetGroundHit(out hit);
-		Vector3 origin = vector;
-		Vector3 down = -FrontWheelCollider.transform.up;
-		float maxDistance = FrontWheelCollider.suspensionDistance + FrontWheelCollider.radius;
-		Vector3 localScale = base.transform.localScale;
 		// Ray length is scaled by localScale.y so it keeps matching the wheel's reach on a scaled
 		// bike. For example, 0.3 suspension plus 0.4 radius at scale 2 gives 1.4.
-		if (Physics.Raycast(origin, down, out hitInfo, maxDistance * localScale.y))
+		if (Physics.Raycast(frontCenter, -FrontWheelCollider.transform.up, out hitInfo, (FrontWheelCollider.suspensionDistance + FrontWheelCollider.radius) * transform.localScale.y))
 		{
 			// Hits on the bike's own layer are ignored. In that case the wheel keeps the pose from
 			// UpdateMeshes.
 			if (hitInfo.transform.gameObject.layer != LayerMask.NameToLayer("Bike"))
 			{
-				Transform transform = FrontWheelTransform.transform;
-				Vector3 point = hitInfo.point;
-				Vector3 vector2 = FrontWheelCollider.transform.up * FrontWheelCollider.radius;
-				localScale = base.transform.localScale;
-				transform.position = point + vector2 * localScale.y;
-				Vector3 vector3 = FrontWheelCollider.transform.InverseTransformPoint(hit.point);
-				num = (0f - vector3.y - FrontWheelCollider.radius) / FrontWheelCollider.suspensionDistance;
+				FrontWheelTransform.transform.position = hitInfo.point + FrontWheelCollider.transform.up * FrontWheelCollider.radius * transform.localScale.y;
+				Vector3 localHit = FrontWheelCollider.transform.InverseTransformPoint(hit.point);
+				frontTravel = (-localHit.y - FrontWheelCollider.radius) / FrontWheelCollider.suspensionDistance;
 			}
 		}
 		else
 		{
 			// With no ground in reach, the wheel hangs at full suspension travel below its
 			// collider centre.
-			Transform transform2 = FrontWheelTransform.transform;
-			Vector3 a = vector;
-			Vector3 vector4 = FrontWheelCollider.transform.up * FrontWheelCollider.suspensionDistance;
-			localScale = base.transform.localScale;
-			transform2.position = a - vector4 * localScale.y;
+			FrontWheelTransform.transform.position = frontCenter - FrontWheelCollider.transform.up * FrontWheelCollider.suspensionDistance * transform.localScale.y;
 		}
 		// rpm times 6 turns revolutions per minute into degrees per second (360 / 60). For
 		// example, 100 rpm over a 0.02 s frame adds 12 degrees of spin.
-		RotationValue1 += FrontWheelCollider.rpm * 6f * Time.deltaTime;
-		FrontWheelTransform.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(RotationValue1, FrontWheelCollider.steerAngle, FrontWheelCollider.transform.rotation.z);
-		Vector3 origin2 = RearWheelCollider.transform.TransformPoint(RearWheelCollider.center);
+		frontWheelSpin += FrontWheelCollider.rpm * 6f * Time.deltaTime;
+		FrontWheelTransform.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(frontWheelSpin, FrontWheelCollider.steerAngle, FrontWheelCollider.transform.rotation.z);
+		Vector3 rearCenter = RearWheelCollider.transform.TransformPoint(RearWheelCollider.center);
 		RearWheelCollider.GetGroundHit(out hit);
-		if (Physics.Raycast(origin2, -RearWheelCollider.transform.up, out hitInfo, (RearWheelCollider.suspensionDistance + RearWheelCollider.radius) * base.transform.localScale.y))
+		if (Physics.Raycast(rearCenter, -RearWheelCollider.transform.up, out hitInfo, (RearWheelCollider.suspensionDistance + RearWheelCollider.radius) * transform.localScale.y))
 		{
 			if (hitInfo.transform.gameObject.layer != LayerMask.NameToLayer("Bike"))
 			{
-				RearWheelTransform.transform.position = hitInfo.point + RearWheelCollider.transform.up * RearWheelCollider.radius * base.transform.localScale.y;
-				Vector3 vector5 = RearWheelCollider.transform.InverseTransformPoint(hit.point);
-				num2 = (0f - vector5.y - RearWheelCollider.radius) / RearWheelCollider.suspensionDistance;
+				RearWheelTransform.transform.position = hitInfo.point + RearWheelCollider.transform.up * RearWheelCollider.radius * transform.localScale.y;
+				Vector3 localHit = RearWheelCollider.transform.InverseTransformPoint(hit.point);
+				rearTravel = (-localHit.y - RearWheelCollider.radius) / RearWheelCollider.suspensionDistance;
 			}
 		}
 		else
 		{
-			RearWheelTransform.transform.position = origin2 - RearWheelCollider.transform.up * RearWheelCollider.suspensionDistance * base.transform.localScale.y;
+			RearWheelTransform.transform.position = rearCenter - RearWheelCollider.transform.up * RearWheelCollider.suspensionDistance * transform.localScale.y;
 		}
-		RotationValue2 += RearWheelCollider.rpm * 6f * Time.deltaTime;
-		RearWheelTransform.transform.rotation = RearWheelCollider.transform.rotation * Quaternion.Euler(RotationValue2, RearWheelCollider.steerAngle, RearWheelCollider.transform.rotation.z);
+		rearWheelSpin += RearWheelCollider.rpm * 6f * Time.deltaTime;
+		RearWheelTransform.transform.rotation = RearWheelCollider.transform.rotation * Quaternion.Euler(rearWheelSpin, RearWheelCollider.steerAngle, RearWheelCollider.transform.rotation.z);
 		if (SteeringHandlebar)
 		{
 			SteeringHandlebar.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(0f, FrontWheelCollider.steerAngle - 90f, FrontWheelCollider.transform.rotation.z);
@@ -151,14 +139,13 @@ public class telviniaBike : MonoBehaviour
 
 	private void Lean()
 	{
-		verticalLean = Mathf.Clamp(Mathf.Lerp(verticalLean, base.transform.InverseTransformDirection(m_rigitbody.angularVelocity).x * chassisVerticalLean, Time.deltaTime * 5f), -10f, 10f);
+		verticalLean = Mathf.Clamp(Mathf.Lerp(verticalLean, transform.InverseTransformDirection(m_rigidbody.angularVelocity).x * chassisVerticalLean, Time.deltaTime * 5f), -10f, 10f);
 		// The sign flips with the direction of travel, so the lean matches the turn both forward
 		// and in reverse.
-		float direction = (base.transform.InverseTransformDirection(m_rigitbody.velocity).z > 0f) ? (-1f) : 1f;
-		horizontalLean = Mathf.Clamp(Mathf.Lerp(horizontalLean, base.transform.InverseTransformDirection(m_rigitbody.angularVelocity).y * direction * chassisHorizontalLean, Time.deltaTime * 3f), -50f, 50f);
-		Quaternion localRotation = Quaternion.Euler(verticalLean, chassis.transform.localRotation.y + 90f + m_rigitbody.angularVelocity.z, horizontalLean);
-		chassis.transform.localRotation = localRotation;
+		float direction = transform.InverseTransformDirection(m_rigidbody.velocity).z > 0f ? -1f : 1f;
+		horizontalLean = Mathf.Clamp(Mathf.Lerp(horizontalLean, transform.InverseTransformDirection(m_rigidbody.angularVelocity).y * direction * chassisHorizontalLean, Time.deltaTime * 3f), -50f, 50f);
+		chassis.transform.localRotation = Quaternion.Euler(verticalLean, chassis.transform.localRotation.y + 90f + m_rigidbody.angularVelocity.z, horizontalLean);
 		// This is recomputed every frame so the centre of mass follows the bike's current scale.
-		m_rigitbody.centerOfMass = new Vector3(centerOfMass.localPosition.x * base.transform.localScale.x, centerOfMass.localPosition.y * base.transform.localScale.y, centerOfMass.localPosition.z * base.transform.localScale.z);
+		m_rigidbody.centerOfMass = new Vector3(centerOfMass.localPosition.x * transform.localScale.x, centerOfMass.localPosition.y * transform.localScale.y, centerOfMass.localPosition.z * transform.localScale.z);
 	}
 }
