@@ -8,7 +8,7 @@ public class SU_Planet : MonoBehaviour
 
 	private void Start()
 	{
-		_cacheTransform = base.transform;
+		_cacheTransform = transform;
 	}
 
 	private void Update()

@@ -308,7 +308,7 @@ public class TelviniaTest : MonoBehaviour {
 
 	public void Spawn() {
 		
-		var storeOs = PlayerPrefs.GetInt("check");
+		var checkIndex = PlayerPrefs.GetInt("check");
 
 		this.GetComponent<sesControl>().crashed =false;
 		GameObject ragdoll = GameObject.Find ("adam3-(Clone)");
@@ -325,8 +325,8 @@ public class TelviniaTest : MonoBehaviour {
 		// Zeroing the scale clears both the airborne and the crashed flags.
 		test.localScale = new Vector3(0, 0, 0);
 		// The "check" index must be within cheacPoints; if unset it reads 0, the first checkpoint.
-		transform.position  = cheacPoints [storeOs].position;
-		transform.rotation = Quaternion.Euler(0, cheacPoints[storeOs].eulerAngles.y, 0);	
+		transform.position  = cheacPoints [checkIndex].position;
+		transform.rotation = Quaternion.Euler(0, cheacPoints[checkIndex].eulerAngles.y, 0);	
 
 		for (int a = 0; a < cheacPoints.Length; a++) {
 			// Every checkpoint is made triggerable again.

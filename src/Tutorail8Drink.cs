@@ -30,7 +30,7 @@ public class Tutorail8Drink : MonoBehaviour
 		yield return new WaitForSeconds(2f);
 		for (int i = 0; i < Kapanacaklar.Length; i++)
 		{
-			Kapanacaklar[i].gameObject.SetActive(value: false);
+			Kapanacaklar[i].gameObject.SetActive(false);
 		}
 		for (int j = 0; j < KapanacakResimler.Length; j++)
 		{

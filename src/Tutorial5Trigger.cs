@@ -54,7 +54,7 @@ public class Tutorial5Trigger : MonoBehaviour {
             PlayerPrefs.SetInt("Tutorial", 1);
         }
     }
-    IEnumerator Wwait()
+    IEnumerator Wait()
     {
         yield return new WaitForSeconds(1.5f);
         Once = true;

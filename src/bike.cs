@@ -56,14 +56,14 @@ public class bike : MonoBehaviour
         Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, 60 + Mesh.GetComponent<Rigidbody>().velocity.magnitude * 3.06f / 2, 15 * Time.deltaTime);
         Debug.Log(Mesh.GetComponent<Rigidbody>().velocity.magnitude * 3.6f);
 
-        ConfigurableJoint Joint = this.OnTeker.GetComponent<ConfigurableJoint>();
-        ConfigurableJoint Joint2 = this.direksiyon.GetComponent<ConfigurableJoint>();
+        ConfigurableJoint onTekerJoint = this.OnTeker.GetComponent<ConfigurableJoint>();
+        ConfigurableJoint direksiyonJoint = this.direksiyon.GetComponent<ConfigurableJoint>();
 
 
         if (Input.GetKey(KeyCode.A))
         {
-            Joint.targetRotation = Quaternion.Slerp(Joint.targetRotation, new Quaternion(0, 0, 1, 1), Time.deltaTime);
-            Joint2.targetRotation = Quaternion.Slerp(Joint2.targetRotation, new Quaternion(0, 0, 1, 1), Time.deltaTime);
+            onTekerJoint.targetRotation = Quaternion.Slerp(onTekerJoint.targetRotation, new Quaternion(0, 0, 1, 1), Time.deltaTime);
+            direksiyonJoint.targetRotation = Quaternion.Slerp(direksiyonJoint.targetRotation, new Quaternion(0, 0, 1, 1), Time.deltaTime);
             // localEulerAngles.y is always within 0–360. Left turning torque is only applied while
             // yaw is below 30 or at 180 and above. Outside that range, Y rotation is frozen so the
             // bike stops turning further.
@@ -79,8 +79,8 @@ public class bike : MonoBehaviour
         }
         else if (Input.GetKey(KeyCode.D))
         {
-            Joint.targetRotation = Quaternion.Slerp(Joint.targetRotation, new Quaternion(0, 0, -1, 1), Time.deltaTime);
-            Joint2.targetRotation = Quaternion.Slerp(Joint2.targetRotation, new Quaternion(0, 0, -1, 1), Time.deltaTime);
+            onTekerJoint.targetRotation = Quaternion.Slerp(onTekerJoint.targetRotation, new Quaternion(0, 0, -1, 1), Time.deltaTime);
+            direksiyonJoint.targetRotation = Quaternion.Slerp(direksiyonJoint.targetRotation, new Quaternion(0, 0, -1, 1), Time.deltaTime);
             // This mirrors the left case: torque applies for yaw above 330 or from 0 to 180.
             if (Mathf.Abs(Mesh.localEulerAngles.y) % 360 > 330 || Mathf.Abs(Mesh.localEulerAngles.y) % 360 >= 0 && Mathf.Abs(Mesh.localEulerAngles.y) % 360 <= 180)
             {
@@ -95,8 +95,8 @@ public class bike : MonoBehaviour
         {
             // With no steering key held, the handlebar returns to centre 15 times faster than it
             // turns.
-            Joint.targetRotation = Quaternion.Slerp(Joint.targetRotation, new Quaternion(0, 0, 0, 1), 15 * Time.deltaTime);
-            Joint2.targetRotation = Quaternion.Slerp(Joint2.targetRotation, new Quaternion(0, 0, 0, 1), 15 * Time.deltaTime);
+            onTekerJoint.targetRotation = Quaternion.Slerp(onTekerJoint.targetRotation, new Quaternion(0, 0, 0, 1), 15 * Time.deltaTime);
+            direksiyonJoint.targetRotation = Quaternion.Slerp(direksiyonJoint.targetRotation, new Quaternion(0, 0, 0, 1), 15 * Time.deltaTime);
             // Yaw between 10 and 180, or between 190 and 350, is pushed back toward 0. The small
             // bands around 0 and 180 are frozen instead.
             if (Mathf.Abs(Mesh.localEulerAngles.y) % 360 < 180 && Mathf.Abs(Mesh.localEulerAngles.y) % 360 > 10)

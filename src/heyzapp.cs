@@ -85,12 +85,12 @@ public class heyzapp : MonoBehaviour
      
     public void Kapat()
     {
-        StartCoroutine(Wai());
+        StartCoroutine(Wait());
     }
     /// <summary>
     /// Waits 3 seconds before resuming the countdown and showing the tutorial step.
     /// </summary>
-    IEnumerator Wai()
+    IEnumerator Wait()
     {
         yield return new WaitForSeconds(3f);
         transform.root.GetComponent<gerisay>().enabled = true;
